@@ -56,6 +56,33 @@ namespace SolviDex {
     }
     
     /// <summary>
+    ///SolviDex._ITranslationEvents
+    ///</summary>
+    [ComImportAttribute()]
+    [GuidAttribute("D7292AD9-BB2C-45B6-AD53-6FB59B9C6701")]
+    [InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _ITranslationEvents {
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [DispIdAttribute(1)]
+        void Done(int terminatedNormally);
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [DispIdAttribute(2)]
+        void WriteSentence(object textBlock, object source, object destination, object rule, object before, object after, object origSource, object guidance, object preRuleMods, object postRuleMods, int position, string flags);
+    }
+    
+    /// <summary>
+    ///SolviDex._ITranslationEvents_DoneEventHandler
+    ///</summary>
+    public delegate void _ITranslationEvents_DoneEventHandler(int terminatedNormally);
+    
+    /// <summary>
+    ///SolviDex._ITranslationEvents_WriteSentenceEventHandler
+    ///</summary>
+    public delegate void _ITranslationEvents_WriteSentenceEventHandler(object textBlock, object source, object destination, object rule, object before, object after, object origSource, object guidance, object preRuleMods, object postRuleMods, int position, string flags);
+    
+    /// <summary>
     ///SolviDex.ALLOWCROSSENGINE
     ///</summary>
     public enum ALLOWCROSSENGINE {
