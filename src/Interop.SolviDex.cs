@@ -307,12 +307,19 @@ namespace SolviDex {
     public interface IVBAHelper4 : IVBAHelper3 {
         
         /// <summary>
-        /// This interface's slot layout is whatever its own declarations list, in this order. Any
-        /// change here must match the type library exactly, not the base interfaces.
+        /// This interface's slot layout is whatever its own declarations list, in this order, so it
+        /// redeclares every member of IVBAHelper3 first, in that interface's order.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]
         new void ShowCancelDialog([In] [MarshalAs(UnmanagedType.BStr)] string bstrTitle);
+        
+        [DispIdAttribute(2)]
+        new int bCancel {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [DispIdAttribute(2)]
+            get;
+        }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [DispIdAttribute(3)]
@@ -325,6 +332,13 @@ namespace SolviDex {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [DispIdAttribute(12)]
         new void DoEvents();
+        
+        [DispIdAttribute(13)]
+        new int IsWindowsNT {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [DispIdAttribute(13)]
+            get;
+        }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [DispIdAttribute(21)]
