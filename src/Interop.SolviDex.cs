@@ -83,6 +83,63 @@ namespace SolviDex {
     public delegate void _ITranslationEvents_WriteSentenceEventHandler(object textBlock, object source, object destination, object rule, object before, object after, object origSource, object guidance, object preRuleMods, object postRuleMods, int position, string flags);
     
     /// <summary>
+    ///SolviDex._ITranslationEvents_EventProvider
+    ///</summary>
+    public sealed class _ITranslationEvents_EventProvider {
+        
+        private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+        
+        private System.Collections.Generic.List<_ITranslationEvents_SinkHelper> m_aEventSinkHelpers = new System.Collections.Generic.List<_ITranslationEvents_SinkHelper>();
+        
+        /// <summary>
+        /// Finds the engine's connection point for _ITranslationEvents. Each handler added gets a
+        /// sink helper of its own, advised to that point.
+        /// </summary>
+        public _ITranslationEvents_EventProvider(object engine) {
+            System.Guid iid = typeof(_ITranslationEvents).GUID;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(engine)).FindConnectionPoint(ref iid, out m_ConnectionPoint);
+        }
+        
+        public event _ITranslationEvents_DoneEventHandler Done {
+            add {
+                Advise().m_DoneDelegate = value;
+            }
+            remove {
+                _ITranslationEvents_SinkHelper sink = m_aEventSinkHelpers.Find(s => s.m_DoneDelegate == value);
+                if (sink != null) {
+                    Unadvise(sink);
+                    sink.m_DoneDelegate = null;
+                }
+            }
+        }
+        
+        public event _ITranslationEvents_WriteSentenceEventHandler WriteSentence {
+            add {
+                Advise().m_WriteSentenceDelegate = value;
+            }
+            remove {
+                _ITranslationEvents_SinkHelper sink = m_aEventSinkHelpers.Find(s => s.m_WriteSentenceDelegate == value);
+                if (sink != null) {
+                    Unadvise(sink);
+                    sink.m_WriteSentenceDelegate = null;
+                }
+            }
+        }
+        
+        private _ITranslationEvents_SinkHelper Advise() {
+            _ITranslationEvents_SinkHelper sink = new _ITranslationEvents_SinkHelper();
+            m_ConnectionPoint.Advise(sink, out sink.m_dwCookie);
+            m_aEventSinkHelpers.Add(sink);
+            return sink;
+        }
+        
+        private void Unadvise(_ITranslationEvents_SinkHelper sink) {
+            m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+            m_aEventSinkHelpers.Remove(sink);
+        }
+    }
+    
+    /// <summary>
     ///SolviDex.ALLOWCROSSENGINE
     ///</summary>
     public enum ALLOWCROSSENGINE {
